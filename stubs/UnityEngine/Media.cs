@@ -45,12 +45,8 @@ namespace UnityEngine
             if (!isPlaying) return;
             time += seconds;
             if (time < clip.length) return;
-            if (loop) time -= clip.length;
-            else
-            {
-                time = clip.length;
-                isPlaying = false;
-            }
+            time = clip.length;
+            isPlaying = false;
         }
     }
 
