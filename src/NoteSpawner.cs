@@ -740,8 +740,8 @@ public class NoteSpawner : MonoBehaviour
     }
 
     /// <summary>
-    /// Spawns a note once the song is within one flight time of that note's beat. At most one note
-    /// is spawned per frame, so entries that share a time come out on consecutive frames.
+    /// Spawns a note once the song is within one flight time of that note's beat. Every note that is
+    /// due spawns in the same frame, so entries that share a time come out together.
     /// </summary>
     void Update()
     {
@@ -756,17 +756,19 @@ public class NoteSpawner : MonoBehaviour
         // Recomputed each frame, so changes to the spawn, hit zone or speed values in the
         // inspector take effect immediately. With the defaults, (6 - (-4)) / 5 = 2 seconds. If
         // flightSpeed is 0, float division gives infinity and every remaining note passes the
-        // check, one per frame.
+        // check at once.
         float travelTime = (spawnY - hitZoneY) / flightSpeed;
 
         // With the 2-second lead, the note at 7.12 spawns once songPosition reaches 5.12. If the
         // song starts past a note's lead point, the note still spawns, and its hitTime is already
         // close or behind.
-        if (conductor.songPosition + travelTime >= noteTime)
+        while (conductor.songPosition + travelTime >= noteTime)
         {
             SpawnNote(noteTimes[nextNoteIndex]);
             // Advanced only after a spawn, so each table entry is spawned exactly once.
             nextNoteIndex++;
+            if (nextNoteIndex >= noteTimes.Length) return;
+            noteTime = noteTimes[nextNoteIndex].time;
         }
     }
 

@@ -412,7 +412,7 @@ public class NoteSpawner1 : MonoBehaviour
         new NoteData { time = 92.17f, lane = 0 },
         new NoteData { time = 92.17f, lane = 3 },
         new NoteData { time = 92.69f, lane = 0 },
-        new NoteData { time = 92.69f, lane = 0 },
+        new NoteData { time = 92.69f, lane = 3 },
         new NoteData { time = 93.22f, lane = 3 },
         new NoteData { time = 93.24f, lane = 0 },
         new NoteData { time = 93.58f, lane = 3 },
@@ -439,17 +439,16 @@ public class NoteSpawner1 : MonoBehaviour
 
     /// <summary>
     /// This is the index of the next chart entry to spawn. It assumes the chart is in time order,
-    /// since only this one entry is checked each frame. A few entries sit slightly out of order,
-    /// such as 29.20 before 29.18. Each of these waits for the entry before it, so it spawns at
-    /// most one frame late.
+    /// since the entries are checked in turn and the first one not yet due stops the check. A few
+    /// entries sit slightly out of order, such as 29.20 before 29.18. Each of these waits for the
+    /// entry before it and spawns in the same frame, a few hundredths of a second late.
     /// </summary>
     private int nextNoteIndex = 0;
 
     void Start()
     {
         // The total is set from the chart length before any note spawns. It counts every entry,
-        // including the two identical entries at 92.69 in lane 0, so scoring expects each of them
-        // to be hit.
+        // so scoring expects each of them to be hit.
         ScoreData.totalNotes = noteTimes.Length;
         Debug.Log($"[СПАВНЕР] Всего нот в песне: {ScoreData.totalNotes}");
     }
@@ -469,17 +468,17 @@ public class NoteSpawner1 : MonoBehaviour
         // this far.
         float flightTime = (spawnY - hitZoneY) / flightSpeed;
 
-        // Only one note spawns per frame, so notes whose spawn moments fall in the same frame are
-        // staggered by a frame each. Chords at the same time, like the two notes at 14.82, still
-        // start one frame apart and land slightly out of step. Spawning in a loop until the
-        // condition fails would release them together.
-        if (conductor.songPosition + flightTime >= noteTime)
+        // Every note whose spawn moment has come spawns in this frame, so chords at the same
+        // time, like the two notes at 14.82, start together and land in step.
+        while (conductor.songPosition + flightTime >= noteTime)
         {
             // A note is never spawned more than once, because the index only moves forward after a
             // spawn. A note whose moment has already passed, for example after a seek or a long
             // stall, spawns late at spawnY rather than being skipped.
             SpawnNote(noteTimes[nextNoteIndex]);
             nextNoteIndex++;
+            if (nextNoteIndex >= noteTimes.Length) return;
+            noteTime = noteTimes[nextNoteIndex].time;
         }
     }
 

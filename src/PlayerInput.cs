@@ -8,6 +8,9 @@ public class PlayerInput : MonoBehaviour
 
     void Update()
     {
+        // На паузе клавиши не судят ноты: песня и ноты стоят
+        if (PauseManager.IsPaused) return;
+
         for (int i = 0; i < hitKeys.Length; i++)
         {
             if (Input.GetKeyDown(hitKeys[i]))

@@ -90,7 +90,10 @@ public class JobTests : GameTest
         Assert.Equal(song + 1f, conductor.songPosition, 0.02f);
         Assert.True(note.transform.position.y < y);
 
+        // Paused with the note due at 7.12 s in reach: its key judges nothing.
         Find<PauseManager>().PauseGame();
+        Run(Frame, KeyCode.J);
+        Assert.Equal(0, ScoreData.hitNotes);
         Find<PauseManager>().GoToMainMenu();
         Assert.False(PauseManager.IsPaused);
         Assert.Equal("MainMenu", SceneManager.GetActiveScene().name);
