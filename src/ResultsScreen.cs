@@ -73,7 +73,7 @@ public class ResultsScreen : MonoBehaviour
         if (ScoreData.totalNotes > 0)
         {
             // 45 hits of 50 notes gives 90%, which rates as the top grade.
-            accuracyPercent = ((float)ScoreData.hitNotes / (float)ScoreData.totalNotes) * 100f;
+            accuracyPercent = ((float)ScoreData.hitNotes / ScoreData.totalNotes) * 100f;
         }
 
         // СОХРАНЕНИЕ РЕКОРДА В ПАМЯТЬ КОМПЬЮТЕРА
